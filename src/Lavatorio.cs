@@ -30,7 +30,7 @@ public class Lavatorio : MonoBehaviour {
     {
         if (csVariablesGlobales.LlaveInglesaActivada)
         {
-            
+            csVariablesGlobales.LavatorioActivado = true;
         }
     }
 }
