@@ -122,7 +122,6 @@ public static class Host
 		string command = w.Length > 0 ? w[0] : "", arg = w.Length > 1 ? w[1] : "";
 		float number;
 		bool isNumber = float.TryParse(w.LastOrDefault(), NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-		KeyCode key;
 		ItemUI row = int.TryParse(arg, out int n) ? Row(n) : null;
 		if ((command == "click" || command == "store") && w.Length == 2 && Aim(arg))
 			Press(command == "click" ? 0 : 1);
@@ -139,7 +138,7 @@ public static class Host
 			Frame();
 		}
 		else if (command == "drop" && w.Length == 1) Press(2);
-		else if (command == "key" && w.Length == 2 && Enum.TryParse(arg, out key))
+		else if (command == "key" && w.Length == 2 && Enum.TryParse(arg, out KeyCode key))
 		{
 			Input.keyDown = key;
 			Frame();
