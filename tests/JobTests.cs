@@ -183,10 +183,14 @@ public class JobTests
 		Transform box = Find("Box").transform;
 		Assert.Equal(-2 + 100 * 5 / (300 / Math.Tan(Math.PI / 6)), box.position.x, 3);
 		Assert.True(Cursor.visible);
+		// Pressed off its centre, the box keeps its place under the cursor instead of jumping.
+		float x = box.position.x;
+		Input.mousePosition.x += 30;
 		Input.held[0] = true;
 		PlayerLoop.Frame();
 		Input.mousePosition.y += 50;
 		PlayerLoop.Frame();
+		Assert.Equal(x, box.position.x, 3);
 		Assert.Equal(-1, box.position.y);
 		Assert.False(Cursor.visible);
 		Input.held[0] = false;
