@@ -31,8 +31,7 @@ public class MouseDrag : MonoBehaviour
     //Corre hasta que se encuentre el cursor pulsado sobre el item.
     void OnMouseDrag()
     {
-        Vector3 curScreenPoint = Input.mousePosition;
-        Vector3 curPosition = new Vector3(curScreenPoint.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curWorldPoint = Camera.main.ScreenToWorldPoint(curPosition) + offset;
         // Height stays fixed, so the object slides only horizontally.
         curWorldPoint.y = transform.position.y;
