@@ -61,8 +61,7 @@ public class ItemUI : MonoBehaviour {
 	void unselectedAllItemsUI()
 	{
 		// Assumes this item is parented under the inventory container.
-		GameObject parent = transform.parent.gameObject;
-		foreach (Transform item in parent.transform)
+		foreach (Transform item in transform.parent)
 		{
 			ItemUI itemUI = item.GetComponent<ItemUI>();
 			
